@@ -128,4 +128,34 @@ namespace CSharpClient.localhost {
             return ((Patient)(results[0]));
         }
     }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.quavovik.com/medrec")]
+    public class BaseVO {
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.quavovik.com/medrec")]
+    public class Patient : BaseVO {
+
+        public int id;
+
+        public string lastName;
+
+        public string ssn;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.quavovik.com/medrec")]
+    public class Record : BaseVO {
+
+        public int id;
+
+        public int patientId;
+
+        public string diagnosis;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.quavovik.com/medrec")]
+    public class RecordsSummary : BaseVO {
+
+        public Record[] records;
+    }
 }
